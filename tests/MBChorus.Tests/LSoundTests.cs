@@ -10,26 +10,30 @@ namespace MBChorus.Tests
         // File 0 starts 32,000 bytes later than the earliest file, file 1.
         public static readonly int[] Silences = { 40000, 8000, 16000, 24000, 12000, 20000, 28000, 32000, 36000, 44000 };
 
+        public string Folder = Recordings.NewFolder();
         public LSound Sound;
 
         public PlayerFixture()
         {
-            Sound = new LSound(Recordings.WriteSong(Recordings.NewFolder(), "IDOL", Silences));
+            Sound = new LSound(Recordings.WriteSong(Folder, "IDOL", Silences));
         }
 
         public void Dispose()
         {
             Sound.Dispose();
+            Directory.Delete(Folder, true);
         }
     }
 
     public class LSoundTests : IClassFixture<PlayerFixture>
     {
+        string Folder;
         LSound Sound;
         SecondaryBuffer[] Buffers;
 
         public LSoundTests(PlayerFixture fixture)
         {
+            Folder = fixture.Folder;
             Sound = fixture.Sound;
             Buffers = Recordings.Buffers(Sound);
         }
@@ -51,9 +55,8 @@ namespace MBChorus.Tests
         [Fact]
         public void FileThatIsNotRiffWaveOrNotPcmIsRefused()
         {
-            string folder = Recordings.NewFolder();
-            string junk = Path.Combine(folder, "junk.wav");
-            string floats = Path.Combine(folder, "float.wav");
+            string junk = Path.Combine(Folder, "junk.wav");
+            string floats = Path.Combine(Folder, "float.wav");
             Recordings.WriteWav(junk, "JUNK", 1, 0);
             Recordings.WriteWav(floats, "RIFF", 3, 0);
 

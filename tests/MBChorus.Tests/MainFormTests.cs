@@ -9,6 +9,7 @@ namespace MBChorus.Tests
 {
     public class MainFormTests : IDisposable
     {
+        string Folder = Recordings.NewFolder();
         MainForm Main;
 
         /// <summary>
@@ -17,15 +18,14 @@ namespace MBChorus.Tests
         /// </summary>
         void Open(string offsets, string edits)
         {
-            string folder = Recordings.NewFolder();
-            Recordings.WriteSong(folder, "IDOL", Enumerable.Repeat(8000, 10).ToArray());
-            Directory.CreateDirectory(Path.Combine(folder, "PartData"));
-            File.WriteAllText(Path.Combine(folder, "PartData/O_IDOL.DAT"), offsets);
-            File.WriteAllText(Path.Combine(folder, "PartData/E_IDOL.DAT"), edits);
-            Environment.CurrentDirectory = folder;
+            Recordings.WriteSong(Folder, "IDOL", Enumerable.Repeat(8000, 10).ToArray());
+            Directory.CreateDirectory(Path.Combine(Folder, "PartData"));
+            File.WriteAllText(Path.Combine(Folder, "PartData/O_IDOL.DAT"), offsets);
+            File.WriteAllText(Path.Combine(Folder, "PartData/E_IDOL.DAT"), edits);
+            Environment.CurrentDirectory = Folder;
             Main = new MainForm();
             Main.Show();
-            Main.Controls["FolderTextBox"].Text = folder;
+            Main.Controls["FolderTextBox"].Text = Folder;
             ((CheckBox)Main.Controls["PlaceCheckBox"]).Checked = true;
         }
 
@@ -33,6 +33,8 @@ namespace MBChorus.Tests
         {
             Main.Close();
             Main.Sound.Dispose();
+            Environment.CurrentDirectory = Path.GetTempPath();
+            Directory.Delete(Folder, true);
         }
 
         static void Click(Control control)
