@@ -77,13 +77,13 @@ namespace MBChorus.Tests
             bool[] one = new bool[9];
             one[4] = true;
             Sound.SingerUpdate(one);
-            Assert.Equal(new[] { -10000, -10000, -10000, -10000, 0, -10000, -10000, -10000, -10000, -10000 }, Volumes());
+            Assert.Equal(new[] { -10000, -10000, -10000, -10000, 0, -10000, -10000, -10000, -10000, -10000 }, Recordings.Volumes(Buffers));
             Assert.Equal(0, Buffers[4].Pan);
 
             bool[] three = new bool[9];
             three[1] = three[3] = three[7] = true;
             Sound.SingerUpdate(three);
-            Assert.Equal(new[] { -10000, -250, -10000, -250, -10000, -10000, -10000, -250, -10000, -10000 }, Volumes());
+            Assert.Equal(new[] { -10000, -250, -10000, -250, -10000, -10000, -10000, -250, -10000, -10000 }, Recordings.Volumes(Buffers));
             Assert.Equal(new[] { -1000, 0, 1000 }, new[] { Buffers[1].Pan, Buffers[3].Pan, Buffers[7].Pan });
 
             // Placement off centres the same singers when their flags are reapplied.
@@ -91,11 +91,6 @@ namespace MBChorus.Tests
             Sound.SingerUpdate();
             Assert.Equal(new[] { 0, 0, 0 }, new[] { Buffers[1].Pan, Buffers[3].Pan, Buffers[7].Pan });
             Assert.Equal(-250, Buffers[3].Volume);
-        }
-
-        int[] Volumes()
-        {
-            return Array.ConvertAll(Buffers, b => b.Volume);
         }
     }
 }

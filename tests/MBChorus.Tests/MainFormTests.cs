@@ -65,14 +65,13 @@ namespace MBChorus.Tests
                  "3\n1 0 0 0 0 0 0 0 0\n0 1 1 0 0 0 0 0 0\n0 0 0 0 0 0 0 0 0\n");
             Click(Main.Controls["PlayButton"]);
             SecondaryBuffer[] buffers = Recordings.Buffers(Main.Sound);
-            Func<int[]> volumes = () => Array.ConvertAll(buffers, b => b.Volume);
 
             Assert.True(Recordings.Pump(() => Position() > 100000, 10));
-            Assert.Equal(new[] { 0, -10000, -10000, -10000, -10000, -10000, -10000, -10000, -10000, -10000 }, volumes());
+            Assert.Equal(new[] { 0, -10000, -10000, -10000, -10000, -10000, -10000, -10000, -10000, -10000 }, Recordings.Volumes(buffers));
 
             // 千早 and 雪歩, columns 1 and 2, are SingerUpdate's singers 3 and 1.
             Assert.True(Recordings.Pump(() => Position() > 500000, 10));
-            Assert.Equal(new[] { -10000, -120, -10000, -120, -10000, -10000, -10000, -10000, -10000, -10000 }, volumes());
+            Assert.Equal(new[] { -10000, -120, -10000, -120, -10000, -10000, -10000, -10000, -10000, -10000 }, Recordings.Volumes(buffers));
             Assert.Equal(new[] { -750, 750 }, new[] { buffers[1].Pan, buffers[3].Pan });
 
             Assert.True(Recordings.Pump(() => Position() > 900000, 10));

@@ -70,6 +70,11 @@ namespace MBChorus.Tests
             return (SecondaryBuffer[])typeof(IMSoundForm).GetField("mdsSBufs", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(player);
         }
 
+        public static int[] Volumes(SecondaryBuffer[] buffers)
+        {
+            return Array.ConvertAll(buffers, b => b.Volume);
+        }
+
         /// <summary>
         /// Runs the message loop, and so LSound's timer, until done holds or the time is up.
         /// </summary>
