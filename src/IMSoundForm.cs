@@ -200,6 +200,13 @@ namespace MBChorus
             }
             catch (Exception e)
             {
+                // The failed attempt's files and device are released first.
+                foreach (FileStream fs in mdsFStreams)
+                {
+                    if (fs != null)
+                        fs.Dispose();
+                }
+                mdsDevice.Dispose();
                 // On any failure the whole setup is retried once with software mixing; a second
                 // failure is rethrown.
                 if (UseHardwareMix)
@@ -413,23 +420,24 @@ namespace MBChorus
         /// </summary>
         public int FindTop(SecondaryBuffer sbuf)
         {
-            // Scans only the first 1 MB, so silence longer than that is never fully found and the
-            // result stops at that limit.
-            using (MemoryStream mstream = new MemoryStream(1048576))
+            // Scans only the first 1 MB, or the whole of a shorter buffer, so silence longer than
+            // that is never fully found and the result stops at that limit.
+            int size = Math.Min(1048576, sbuf.Caps.BufferBytes);
+            using (MemoryStream mstream = new MemoryStream(size))
             {
-                sbuf.Read(0, mstream, 1048576, LockFlag.None);
+                sbuf.Read(0, mstream, size, LockFlag.None);
                 mstream.Seek(0, SeekOrigin.Begin);
 
-                // チェックを行うサンプル数 = 1048576 / 2
-                int[] data = new int[1048576 / 2];
+                // チェックを行うサンプル数 = size / 2
+                int[] data = new int[size / 2];
 
                 int left, right;
-                for (int i = 0; i < 1048576 / 2; i++)
+                for (int i = 0; i < size / 2; i++)
                 {
                     left = mstream.ReadByte();
                     right = mstream.ReadByte();
                     // Each sample is a 16-bit little-endian value; its magnitude is stored.
-                    data[i] = Math.Abs((short)((right << 8) + left));
+                    data[i] = Math.Abs((int)(short)((right << 8) + left));
                 }
 
                 int Sum = 0;
@@ -492,9 +500,9 @@ namespace MBChorus
 
             //とりあえず最初の1/(FirstReadWavUnit)分のみをバッファに入力
             int FirstPos = waveDataSize / FirstReadWavUnit;
-            // At least 1,000,000 bytes are written up front; a shorter chunk is clamped by that
-            // size.
+            // At least 1,000,000 bytes are written up front, or the whole of a shorter chunk.
             FirstPos = FirstPos < 1000000 ? 1000000 : FirstPos;
+            FirstPos = FirstPos > waveDataSize ? waveDataSize : FirstPos;
     
             sBuf.Write(0, fs, FirstPos, LockFlag.None);
             // The background read continues writing from this byte.
@@ -578,15 +586,18 @@ namespace MBChorus
 
             // Data チャンクの読み込み
             stream.Seek(fmtEnd, SeekOrigin.Begin);
-            // Skips chunks by four bytes at a time without reading their sizes, so a "data" tag is
-            // matched only on a 4-byte boundary.
-            do
+            // Skips every other chunk by its size, padded to an even length.
+            while (true)
             {
                 if (GetDistance(stream) < 4)
                 {
                     throw new Exception("正しいWAVファイルではありません (No data)");
                 }
-            } while (ReadChunk(reader) != "data");
+                if (ReadChunk(reader) == "data")
+                    break;
+                int chunkSize = reader.ReadInt32();
+                stream.Seek(chunkSize + (chunkSize & 1), SeekOrigin.Current);
+            }
 
             //wave データ サイズ
             waveDataSize = reader.ReadInt32();

@@ -139,10 +139,9 @@ namespace MBChorus
         }
 
         /// <summary>
-        /// Static, so one instance's SetTickEvent unhooks by a handler that may belong to another
-        /// instance's timer.
+        /// The handler this instance's timer calls, unhooked when SetTickEvent replaces it.
         /// </summary>
-        static EventHandler lasthandle;
+        EventHandler lasthandle;
 
         /// <summary>
         /// イベントリスナ登録＆変更

@@ -172,7 +172,7 @@ namespace MBChorus
             0});
             this.OffsetUpDown.Location = new System.Drawing.Point(811, 27);
             this.OffsetUpDown.Maximum = new decimal(new int[] {
-            30000,
+            2097151,
             0,
             0,
             0});

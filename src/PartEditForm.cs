@@ -236,8 +236,11 @@ namespace MBChorus
         {
             for (int i = 0; i < NPhrase; i++) {
                 // Offsets are stored multiplied by OffsetScale, so 5120 shows as 5. Values that
-                // are not multiples lose their remainder here.
+                // are not multiples lose their remainder only in the box; the change handler's
+                // rounded value is put back.
+                int offset = PhraseOffsets[i];
                 OffsetUpDowns[i].Value = PhraseOffsets[i] / OffsetScale;
+                PhraseOffsets[i] = offset;
                 for (int j = 0; j < NSinger; j++) {
                     SetButtonMode(SingerButtons[j, i], SingerEnable[j, i]);
                 }

@@ -59,6 +59,11 @@ namespace Microsoft.DirectX.DirectSound
         }
     }
 
+    public struct BufferCaps
+    {
+        public int BufferBytes;
+    }
+
     /// <summary>
     /// A non-looping buffer: while playing, the position moves on with the clock at the format's
     /// bytes per second, in whole frames, and halts at the buffer's end.
@@ -77,6 +82,16 @@ namespace Microsoft.DirectX.DirectSound
         {
             Data = new byte[desc.BufferBytes];
             Format = desc.Format;
+        }
+
+        public BufferCaps Caps
+        {
+            get
+            {
+                BufferCaps caps = new BufferCaps();
+                caps.BufferBytes = Data.Length;
+                return caps;
+            }
         }
 
         public void Write(int offset, Stream source, int count, LockFlag flags)

@@ -50,6 +50,19 @@ namespace MBChorus.Tests
                 Buffers[i].GetCurrentPosition(out play, out write);
                 Assert.Equal(100000 + PlayerFixture.Silences[i] - 8000, play);
             }
+
+            // Recordings shorter than 1 MB, a 26-byte chunk before their data and a clipped last
+            // sample in the first, load and align too.
+            string[] shortFiles = { Path.Combine(Folder, "short_0.wav"), Path.Combine(Folder, "short_1.wav") };
+            Recordings.WriteWav(shortFiles[0], "RIFF", 1, 16000, 200000, 26);
+            Recordings.WriteWav(shortFiles[1], "RIFF", 1, 8000, 200000, 26);
+            byte[] clipped = File.ReadAllBytes(shortFiles[0]);
+            clipped[clipped.Length - 2] = 0;
+            clipped[clipped.Length - 1] = 0x80;
+            File.WriteAllBytes(shortFiles[0], clipped);
+            using (LSound shortSound = new LSound(shortFiles)) {
+                Assert.Equal(200000 - 8000 - 32768, shortSound.TailPos);
+            }
         }
 
         [Fact]

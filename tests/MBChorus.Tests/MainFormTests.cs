@@ -85,7 +85,8 @@ namespace MBChorus.Tests
         [Fact]
         public void PartEditorPagesSamplesAndSavesThenBringsBackTheMainWindow()
         {
-            string offsets = "10\n" + string.Concat(Enumerable.Range(0, 10).Select(i => i * 102400 + "\n"));
+            // The last phrase starts past 30000 * 1024 bytes, as in a song of over three minutes.
+            string offsets = "10\n" + string.Concat(Enumerable.Range(0, 10).Select(i => (i < 9 ? i * 102400 : 40960000) + "\n"));
             Open(offsets, "10\n" + string.Concat(Enumerable.Repeat("1 0 0 0 0 0 0 0 0\n", 10)));
             Click(Main.Controls["PartEditButton"]);
             PartEditForm editor = Application.OpenForms.OfType<PartEditForm>().Single();

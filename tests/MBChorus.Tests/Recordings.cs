@@ -39,11 +39,14 @@ namespace MBChorus.Tests
             return files;
         }
 
-        public static void WriteWav(string path, string riff, short formatTag, int silenceBytes)
+        /// <summary>
+        /// Writes one file; with listBytes, a LIST chunk of that many bytes comes before the data.
+        /// </summary>
+        public static void WriteWav(string path, string riff, short formatTag, int silenceBytes, int dataBytes = DataBytes, int listBytes = 0)
         {
             using (BinaryWriter writer = new BinaryWriter(File.Create(path))) {
                 writer.Write(riff.ToCharArray());
-                writer.Write(36 + DataBytes);
+                writer.Write(36 + (listBytes > 0 ? 8 + listBytes : 0) + dataBytes);
                 writer.Write("WAVEfmt ".ToCharArray());
                 writer.Write(16);
                 writer.Write(formatTag);
@@ -52,10 +55,15 @@ namespace MBChorus.Tests
                 writer.Write(BytesPerSecond);
                 writer.Write((short)4);
                 writer.Write((short)16);
+                if (listBytes > 0) {
+                    writer.Write("LIST".ToCharArray());
+                    writer.Write(listBytes);
+                    writer.Write(new byte[listBytes]);
+                }
                 writer.Write("data".ToCharArray());
-                writer.Write(DataBytes);
+                writer.Write(dataBytes);
                 writer.Write(new byte[silenceBytes]);
-                for (int i = silenceBytes; i < DataBytes; i += 2) {
+                for (int i = silenceBytes; i < dataBytes; i += 2) {
                     writer.Write((short)1000);
                 }
             }
