@@ -15,7 +15,7 @@ namespace MBChorus
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PartEditForm));
-            this.AmiLlabeｌ = new System.Windows.Forms.Label();
+            this.AmiLabel = new System.Windows.Forms.Label();
             this.AzusaLabel = new System.Windows.Forms.Label();
             this.MakotoLabel = new System.Windows.Forms.Label();
             this.IoriLabel = new System.Windows.Forms.Label();
@@ -36,16 +36,16 @@ namespace MBChorus
             ((System.ComponentModel.ISupportInitialize)(this.NPhraseUpDown)).BeginInit();
             this.SuspendLayout();
             // 
-            // AmiLlabeｌ
+            // AmiLabel
             // 
-            this.AmiLlabeｌ.AutoSize = true;
-            this.AmiLlabeｌ.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.AmiLlabeｌ.ForeColor = System.Drawing.Color.White;
-            this.AmiLlabeｌ.Location = new System.Drawing.Point(743, 28);
-            this.AmiLlabeｌ.Name = "AmiLlabeｌ";
-            this.AmiLlabeｌ.Size = new System.Drawing.Size(40, 16);
-            this.AmiLlabeｌ.TabIndex = 33;
-            this.AmiLlabeｌ.Text = "亜美";
+            this.AmiLabel.AutoSize = true;
+            this.AmiLabel.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.AmiLabel.ForeColor = System.Drawing.Color.White;
+            this.AmiLabel.Location = new System.Drawing.Point(743, 28);
+            this.AmiLabel.Name = "AmiLabel";
+            this.AmiLabel.Size = new System.Drawing.Size(40, 16);
+            this.AmiLabel.TabIndex = 33;
+            this.AmiLabel.Text = "亜美";
             // 
             // AzusaLabel
             // 
@@ -261,7 +261,7 @@ namespace MBChorus
             this.Controls.Add(this.NextPageButton);
             this.Controls.Add(this.SampleButton);
             this.Controls.Add(this.BaseButton);
-            this.Controls.Add(this.AmiLlabeｌ);
+            this.Controls.Add(this.AmiLabel);
             this.Controls.Add(this.AzusaLabel);
             this.Controls.Add(this.MakotoLabel);
             this.Controls.Add(this.IoriLabel);
@@ -284,7 +284,7 @@ namespace MBChorus
 
         }
 
-        private System.Windows.Forms.Label AmiLlabeｌ;
+        private System.Windows.Forms.Label AmiLabel;
         private System.Windows.Forms.Label AzusaLabel;
         private System.Windows.Forms.Label MakotoLabel;
         private System.Windows.Forms.Label IoriLabel;
