@@ -43,7 +43,7 @@ namespace MBChorus
         FileStream[] mdsFStreams;
 
         /// <summary>
-        /// 各バッファ再生開始位置(byte)
+        /// 各バッファ残りデータ書き込み開始位置(byte)
         /// </summary>
         int[] mdsWritePos;
 
@@ -258,11 +258,11 @@ namespace MBChorus
         /// <returns>現在のサンプル位置(常に先頭から計算)</returns>
         public int GetCurrentPosition()
         {
-            int WritePos, CurPos;
-            mdsSBufs[0].GetCurrentPosition(out WritePos, out CurPos);
-            // Uses the write cursor of the first buffer only and subtracts its offset, so values
+            int PlayPos, WritePos;
+            mdsSBufs[0].GetCurrentPosition(out PlayPos, out WritePos);
+            // Uses the play cursor of the first buffer only and subtracts its offset, so values
             // count from the aligned start and can be negative.
-            return WritePos - Offset[0];
+            return PlayPos - Offset[0];
         }
 
         /// <summary>
