@@ -518,7 +518,7 @@ namespace MBChorus
         {
             byte[] ch = new byte[4];
             reader.Read(ch, 0, ch.Length);
-            return System.Text.Encoding.ASCII.GetString(ch, 0, ch.Length);
+            return Encoding.ASCII.GetString(ch, 0, ch.Length);
         }
         /// <summary>
         /// 現在位置から終了位置への距離を取得するためのヘルパー関数

@@ -105,7 +105,7 @@ namespace MBChorus
         private void SampleButton_Click(object sender, EventArgs e)
         {
             Button button = (Button)sender;
-            PartEditForm.ButtonID id = (PartEditForm.ButtonID)button.Tag;
+            ButtonID id = (ButtonID)button.Tag;
             
             bool[] senable = ButtonToSingerEnable(id.Phrase);
             Sound.SingerUpdate(senable);
@@ -306,7 +306,7 @@ namespace MBChorus
             for (int ph = 0; ph < NPhrase; ph++) {
                 Button sbutton = new Button();
                 SampleButtons[ph] = sbutton;
-                sbutton.Tag = new PartEditForm.ButtonID(ph);
+                sbutton.Tag = new ButtonID(ph);
                 String num = (ph + 1).ToString();
                 sbutton.Text = "パート " + num.PadLeft(2, '0');
                 sbutton.Location = new Point(x - 96 - 16, ph % PhrasePerPage * 32 + y + 32);
@@ -322,7 +322,7 @@ namespace MBChorus
                 
                 NumericUpDown offsetUpDown = new NumericUpDown();
                 OffsetUpDowns[ph] = offsetUpDown;
-                offsetUpDown.Tag = new PartEditForm.ButtonID(ph);
+                offsetUpDown.Tag = new ButtonID(ph);
                 offsetUpDown.Location = new Point(x + dx * NSong - 32, ph % PhrasePerPage * 32 + y + 32);
                 offsetUpDown.Size = new Size(OffsetUpDown.Size.Width, OffsetUpDown.Size.Height);
                 offsetUpDown.Maximum = OffsetUpDown.Maximum;
@@ -372,7 +372,7 @@ namespace MBChorus
         private void OffsetUpDown_ValueChanged(object sender, EventArgs e)
         {
             NumericUpDown numericUpDown = (NumericUpDown)sender;
-            PartEditForm.ButtonID id = (PartEditForm.ButtonID)numericUpDown.Tag;
+            ButtonID id = (ButtonID)numericUpDown.Tag;
             // Scales back up. An entry of 7 stores 7 * 1024 = 7168.
             this.PhraseOffsets[id.Phrase] = (int)(numericUpDown.Value) * OffsetScale;
         }
