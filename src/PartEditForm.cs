@@ -271,7 +271,7 @@ namespace MBChorus
 			Sound = this.MainForm.Sound;
 			
 			CurrentPage = 0;
-			// Ceiling division. 10 phrases give 1/8... (9)/8+1 = 2 pages, 16 give 2 and 17 give 3.
+			// Ceiling division. 10 phrases give (10 - 1) / 8 + 1 = 2 pages, 16 give 2 and 17 give 3.
 			MaxPage = (NPhrase - 1) / PhrasePerPage + 1;
             SingerButtons = new Button[NSinger, NPhrase];
             SampleButtons = new Button[NPhrase];

@@ -13,7 +13,7 @@ namespace MBChorus
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // Runs the main form. This form is opened from the main form.
+            // Runs the main form, which opens the part editor.
             Application.Run(new MainForm());
         }
     }
